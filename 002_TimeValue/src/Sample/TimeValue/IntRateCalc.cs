@@ -1,0 +1,31 @@
+using System;
+
+namespace DrasaVan.Mobile.TimeValue
+{
+	public sealed class IntRateCalc
+	{
+		private IntRateCalc()
+		{
+		}
+
+		public static double GetAPY( double APR , int CompFreqPerYear )
+		{
+			double exp_per_yr = CompFreqPerYear;
+
+			APR /= 100.0;
+			double Result = System.Math.Pow( 1 + (APR) / exp_per_yr , CompFreqPerYear ) -1;
+			return Result*100.0;
+		}
+
+		public static double GetAPR( double APY , int CompFreqPerYear )
+		{
+			APY = APY/100;
+			double basicVal = APY +1 ;
+			double baseVal = System.Convert.ToDouble("1")/CompFreqPerYear;
+			double Result =Math.Pow( basicVal , baseVal ); 
+			Result--;
+			Result = CompFreqPerYear * Result ;
+			return Result * 100;
+		}
+	}
+}
