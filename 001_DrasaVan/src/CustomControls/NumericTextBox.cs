@@ -38,7 +38,7 @@ namespace DrasaVan.Mobile.CustomControls
 	}
 
 	/// <summary>
-	/// The rules NumericTextBox and NumericComboBox share.
+	/// The rules NumericTextBox and NumericComboBox share; CusVal reads the forms' other fields by Value too.
 	/// </summary>
 	internal sealed class NumericKeys
 	{

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using DrasaVan.Mobile.CustomControls;
 using Microsoft.WindowsCE.Forms;
 
 namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
@@ -20,9 +21,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 		/// </summary>
 		public static decimal ConvertStringToDecimal(string value, int decimals)
 		{
-			if (value.Trim() == string.Empty)
-				return 0;
-			return Decimal.Round(Decimal.Parse(value, NumberStyles.Currency), decimals);
+			return Decimal.Round(NumericKeys.Value(value), decimals);
 		}
 
 		/// <summary>
