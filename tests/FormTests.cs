@@ -176,13 +176,18 @@ namespace Tests
 		}
 
 		[Theory]
-		[InlineData(false, "$560.92", "Depre Fee    = $416.67")]
-		[InlineData(true, "$464.63", "Depre Fee    = $333.33")]
-		public void Lease_Calculate_MonthlyPayment(bool tenPercentDown, string payment, string feeLine)
+		[InlineData(false, null, "$560.92", "Depre Fee    = $416.67")]
+		[InlineData(true, null, "$464.63", "Depre Fee    = $333.33")]
+		// the sales tax entry picked after 6.750: 6.875% of 529.17
+		[InlineData(false, "6.750", "$565.55", "Depre Fee    = $416.67")]
+		public void Lease_Calculate_MonthlyPayment(bool tenPercentDown, string taxAfter, string payment, string feeLine)
 		{
 			Driver.Run("Lease", form =>
 			{
 				FillLease(form);
+				ComboBox tax = form.Find<ComboBox>("nddlbSalesTax");
+				if (taxAfter != null)
+					tax.SelectedIndex = tax.Items.IndexOf(taxAfter) + 1;
 				form.Find<CheckBox>("cbDownPmt").Checked = tenPercentDown;
 				form.Find<NumericUpDown>("nudDPayPer").Value = 10;
 				form.Menu("Calculate");

@@ -90,6 +90,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void DataGridEvenOddHandler_ColoursTheGridItSized()
+		{
+			DataTable table = new DataTable("Amort");
+			table.Columns.Add("Pmt");
+			table.Rows.Add("1");
+			DataGrid grid = new DataGrid();
+			grid.DataSource = table;
+			using (Form form = new Form())
+			using (System.Drawing.Graphics g = form.CreateGraphics())
+			{
+				DataGridEvenOddHandler handler = new DataGridEvenOddHandler(grid, 5, g);
+				handler.OddRowColor = System.Drawing.Color.LightBlue;
+			}
+			Assert.Equal(System.Drawing.Color.LightBlue, grid.AlternatingBackColor);
+			Assert.Equal(System.Drawing.Color.LightBlue, grid.TableStyles[0].AlternatingBackColor);
+		}
+
+		[Fact]
 		public void FileDirIO_MapsTheDevicePathsAndListsNamesOnly()
 		{
 			string dir = FileDirIO.GetAppDir() + "\\RuleTest";

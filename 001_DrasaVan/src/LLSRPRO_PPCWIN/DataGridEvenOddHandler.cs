@@ -18,6 +18,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 		/// </summary>
 		public DataGridEvenOddHandler(DataGrid grid, int padding, Graphics g)
 		{
+			this.grid = grid;
 			DataTable table = (DataTable)grid.DataSource;
 			tableStyle = new DataGridTableStyle();
 			tableStyle.MappingName = table.TableName;

@@ -652,7 +652,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
             this.nddlbSalesTax.Items.Add("6.500");
             this.nddlbSalesTax.Items.Add("6.625");
             this.nddlbSalesTax.Items.Add("6.750");
-            this.nddlbSalesTax.Items.Add("8.875");
+            this.nddlbSalesTax.Items.Add("6.875");
             this.nddlbSalesTax.Items.Add("7.000");
             this.nddlbSalesTax.Items.Add("7.125");
             this.nddlbSalesTax.Items.Add("7.250");
