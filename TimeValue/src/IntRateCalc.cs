@@ -10,10 +10,8 @@ namespace DrasaVan.Mobile.TimeValue
 
 		public static double GetAPY( double APR , int CompFreqPerYear )
 		{
-			double exp_per_yr = CompFreqPerYear;
-
 			APR /= 100.0;
-			double Result = System.Math.Pow( 1 + (APR) / exp_per_yr , CompFreqPerYear ) -1;
+			double Result = System.Math.Pow( 1 + (APR) / CompFreqPerYear , CompFreqPerYear ) -1;
 			return Result*100.0;
 		}
 
@@ -21,7 +19,7 @@ namespace DrasaVan.Mobile.TimeValue
 		{
 			APY = APY/100;
 			double basicVal = APY +1 ;
-			double baseVal = System.Convert.ToDouble("1")/CompFreqPerYear;
+			double baseVal = 1.0/CompFreqPerYear;
 			double Result =Math.Pow( basicVal , baseVal ); 
 			Result--;
 			Result = CompFreqPerYear * Result ;

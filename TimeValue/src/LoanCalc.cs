@@ -12,8 +12,8 @@ namespace DrasaVan.Mobile.TimeValue
 		{
 			RatePerTerm /= 100.0;
 			double numerator = RatePerTerm * LoanAmount;
-			double denoterator = (1 - Math.Pow( 1 +RatePerTerm , Term * (-1)));
-			decimal ret_value = System.Convert.ToDecimal(numerator/denoterator);
+			double denominator = (1 - Math.Pow( 1 +RatePerTerm , Term * (-1)));
+			decimal ret_value = System.Convert.ToDecimal(numerator/denominator);
 			return ret_value;
 		}
 
@@ -25,8 +25,8 @@ namespace DrasaVan.Mobile.TimeValue
 			numerator /= PeriodicPayment;
 			numerator = 1- numerator;
 			numerator = (-1) * System.Math.Log( numerator );
-			double denoterator = System.Math.Log( 1+ RatePerTerm );
-			double result = numerator/denoterator;
+			double denominator = System.Math.Log( 1+ RatePerTerm );
+			double result = numerator/denominator;
 
 			return System.Convert.ToDecimal(result);
 		}
@@ -38,10 +38,10 @@ namespace DrasaVan.Mobile.TimeValue
 
 			RatePerTerm = RatePerTerm/100;
 			double numerator = MonthlyPayment/RatePerTerm;
-			double denoterator = 1 + RatePerTerm;
-			denoterator = Math.Pow( denoterator , Term *(-1));
-			denoterator = 1 - denoterator;
-			double result = numerator * denoterator;
+			double multiplier = 1 + RatePerTerm;
+			multiplier = Math.Pow( multiplier , Term *(-1));
+			multiplier = 1 - multiplier;
+			double result = numerator * multiplier;
 			
 			return System.Convert.ToDecimal(result);
 		}

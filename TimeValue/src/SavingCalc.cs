@@ -35,8 +35,8 @@ namespace DrasaVan.Mobile.TimeValue
 		{
 			RatePerPeriod /= 100.0;
 			double baseMultiplier = Math.Pow( RatePerPeriod + 1 , Periods );
-			double denoterator = baseMultiplier -1;
-			double result = SavingsGoal / denoterator;
+			double denominator = baseMultiplier -1;
+			double result = SavingsGoal / denominator;
 			result *= RatePerPeriod;
 
 			if( IsBeginingOfPeriod )
