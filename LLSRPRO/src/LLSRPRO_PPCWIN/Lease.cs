@@ -114,7 +114,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
             if (!IsFormLoading)
                 if (ddlbTerm.SelectedIndex > -1)
                 {
-                    int ei = ddlbTermValue.SelectedIndex;
+                    int termValueIndex = ddlbTermValue.SelectedIndex;
 
                     ddlbTermValue.Items.Clear();
                     int curTerm = Convert.ToInt32(ddlbTerm.SelectedValue.ToString());
@@ -128,7 +128,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
                     ddlbTermValue.Items.Add(curTerm * 7);
                     ddlbTermValue.Items.Add(curTerm * 10);
 
-                    ddlbTermValue.SelectedIndex = ei;
+                    ddlbTermValue.SelectedIndex = termValueIndex;
                 }
         }
 

@@ -674,7 +674,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 		{
 			if (!IsFormLoading && ddlbTerm.SelectedIndex > -1)
 			{
-				int ddlbTerm_Si = ddlbTermValue.SelectedIndex;
+				int termValueIndex = ddlbTermValue.SelectedIndex;
 				ddlbTermValue.Items.Clear();
 				int i = Convert.ToInt32(ddlbTerm.SelectedValue.ToString());
 				ddlbTermValue.Items.Add("");
@@ -686,7 +686,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 				ddlbTermValue.Items.Add(i * 20);
 				ddlbTermValue.Items.Add(i * 30);
 				ddlbTermValue.Items.Add(i * 40);
-				ddlbTermValue.SelectedIndex = ddlbTerm_Si;
+				ddlbTermValue.SelectedIndex = termValueIndex;
 			}
 		}
 
@@ -706,15 +706,15 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 			if (this.IsFormLoading == true)
 				return;
 
-			int iRtnVal = Convert.ToInt32(this.ddlbPmtFreq.SelectedValue.ToString());
+			int iPmtFreq = Convert.ToInt32(this.ddlbPmtFreq.SelectedValue.ToString());
 			string sFilter = "";
-			if (iRtnVal < 12)
+			if (iPmtFreq < 12)
 			{
-				sFilter = "Value <= " + iRtnVal;
+				sFilter = "Value <= " + iPmtFreq;
 			}
-			else if (iRtnVal == 12)
+			else if (iPmtFreq == 12)
 			{
-				sFilter = "Value <= " + iRtnVal;
+				sFilter = "Value <= " + iPmtFreq;
 			}
 			else
 			{

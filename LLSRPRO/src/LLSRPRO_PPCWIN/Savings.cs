@@ -361,9 +361,9 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 		}
 		private double CalcFVInitDeposit()
 		{
-			double dRateTeremFreq = this.GetRatePerPeriod(this.svValues.TermFreq);
+			double dRateTermFreq = this.GetRatePerPeriod(this.svValues.TermFreq);
 			double dFV;
-			dFV = TimeValue.SavingCalc.CalculateInvestmentFutureValue(this.svValues.InitDeposit, dRateTeremFreq, this.svValues.Term);
+			dFV = TimeValue.SavingCalc.CalculateInvestmentFutureValue(this.svValues.InitDeposit, dRateTermFreq, this.svValues.Term);
 			return dFV;
 		}
 		private double CalcFVPeriDeposit()
@@ -400,9 +400,9 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 		}
 		private double CalcPVFV(double FutureValue)
 		{
-			double dRateTeremFreq = this.GetRatePerPeriod(this.svValues.TermFreq);
+			double dRateTermFreq = this.GetRatePerPeriod(this.svValues.TermFreq);
 			double dPV = 0;
-			dPV = DrasaVan.Mobile.TimeValue.SavingCalc.CalculateFutureAmountPresentValue(FutureValue, dRateTeremFreq, this.svValues.Term);
+			dPV = DrasaVan.Mobile.TimeValue.SavingCalc.CalculateFutureAmountPresentValue(FutureValue, dRateTermFreq, this.svValues.Term);
 			return dPV;
 		}
 		private double CalcPVPeriDeposit()
@@ -436,7 +436,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 			dRatePeriod = dAPR / ConvertFreq;
 			return dRatePeriod;
 		}
-		private bool CheckReqFields(bool isPV, bool isDeposit, bool isFV, bool is1, bool is2)
+		private bool CheckReqFields(bool isPV, bool isDeposit, bool isFV, bool isPVOrDeposit, bool isFVOrDeposit)
 		{
 			if(isPV == true && this.svValues.InitDeposit == 0)
 			{
@@ -456,13 +456,13 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 				this.txtFV.Focus();
 				return false;
 			}
-			if(is1 == true && this.svValues.InitDeposit == 0 && this.svValues.PeriDeposit == 0)
+			if(isPVOrDeposit == true && this.svValues.InitDeposit == 0 && this.svValues.PeriDeposit == 0)
 			{
 				MessageBox.Show("Amount required!", "Required");
 				this.txtPV.Focus();
 				return false;
 			}
-			if(is2 == true && this.svValues.FV == 0 && this.svValues.PeriDeposit == 0)
+			if(isFVOrDeposit == true && this.svValues.FV == 0 && this.svValues.PeriDeposit == 0)
 			{
 				MessageBox.Show("Amount required!", "Required");
 				this.txtFV.Focus();
@@ -1127,8 +1127,8 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 		{
 			XmlDocument oXMLDoc = new XmlDocument();
 			oXMLDoc.LoadXml(FileDirIO.GetAppSettingDoc());
-			XmlNode SPAppXTBVNode = oXMLDoc.SelectSingleNode("APP/SV");
-			XmlNodeList objXNLPN = SPAppXTBVNode.ChildNodes;
+			XmlNode svSetting = oXMLDoc.SelectSingleNode("APP/SV");
+			XmlNodeList objXNLPN = svSetting.ChildNodes;
 			foreach(XmlNode nd in objXNLPN)
 			{
 				switch(nd.Name)
@@ -1185,8 +1185,8 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 		{
 			XmlDocument oXMLDoc = new XmlDocument();
 			oXMLDoc.LoadXml(FileDirIO.GetAppSettingDoc());
-			XmlNode SPAppXTBVNode = oXMLDoc.SelectSingleNode("APP/SV");
-			XmlNodeList objXNLPN = SPAppXTBVNode.ChildNodes;
+			XmlNode svSetting = oXMLDoc.SelectSingleNode("APP/SV");
+			XmlNodeList objXNLPN = svSetting.ChildNodes;
 			foreach(XmlNode nd in objXNLPN)
 			{
 				switch(nd.Name)
