@@ -56,9 +56,9 @@ namespace Tests
 		[Fact]
 		public void Conversions_ThrowOnTextThatIsNoNumber()
 		{
-			Assert.Equal(0, CusVal.ConvertStringToIntiger(" "));
-			Assert.Equal(1200, CusVal.ConvertStringToIntiger("1,200"));
-			Assert.Throws<FormatException>(() => CusVal.ConvertStringToIntiger("ten"));
+			Assert.Equal(0, CusVal.ConvertStringToInteger(" "));
+			Assert.Equal(1200, CusVal.ConvertStringToInteger("1,200"));
+			Assert.Throws<FormatException>(() => CusVal.ConvertStringToInteger("ten"));
 			Assert.Throws<FormatException>(() => CusVal.ConvertStringToDecimal("6%x", 2));
 		}
 

@@ -27,7 +27,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 		/// <summary>
 		/// Reads a whole number; blank reads 0, other text throws.
 		/// </summary>
-		public static int ConvertStringToIntiger(string value)
+		public static int ConvertStringToInteger(string value)
 		{
 			if (value.Trim() == string.Empty)
 				return 0;

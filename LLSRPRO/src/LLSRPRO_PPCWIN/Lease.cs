@@ -165,7 +165,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
             lsValues.SalesTaxPer = CusVal.ConvertStringToDecimal(nddlbSalesTax.Text.Trim(), 4);
             try
             {
-                lsValues.Term = CusVal.ConvertStringToIntiger(ddlbTermValue.Text.Trim());
+                lsValues.Term = CusVal.ConvertStringToInteger(ddlbTermValue.Text.Trim());
             }
             catch
             {
@@ -174,7 +174,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
                 this.Menu = mnuLease;
                 return;
             }
-            lsValues.TermFreq = CusVal.ConvertStringToIntiger(ddlbTerm.SelectedValue.ToString());
+            lsValues.TermFreq = CusVal.ConvertStringToInteger(ddlbTerm.SelectedValue.ToString());
 
             if (!CheckRequiredFields(true, true))
             {

@@ -788,7 +788,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 			lnValues.IntRate = Convert.ToDouble(CusVal.ConvertStringToDecimal(this.txtIntRate.Text.Trim(), 4));
 			try
 			{
-				lnValues.Term = CusVal.ConvertStringToIntiger(this.ddlbTermValue.Text.Trim());
+				lnValues.Term = CusVal.ConvertStringToInteger(this.ddlbTermValue.Text.Trim());
 			}
 			catch
 			{
@@ -797,7 +797,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 				this.Menu = mnuLoan;
 				return;
 			}
-			lnValues.TermFreq = CusVal.ConvertStringToIntiger(this.ddlbTerm.SelectedValue.ToString());
+			lnValues.TermFreq = CusVal.ConvertStringToInteger(this.ddlbTerm.SelectedValue.ToString());
 			lnValues.Payment = Convert.ToDouble(CusVal.ConvertStringToDecimal(this.txtPayment.Text.Trim(), 2));
 			lnValues.PaymentFreq = Convert.ToInt32(CusVal.ConvertStringToDecimal(this.ddlbPmtFreq.SelectedValue.ToString(),2));
 

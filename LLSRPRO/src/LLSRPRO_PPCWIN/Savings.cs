@@ -201,12 +201,12 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 			this.svValues = new SvValues();
 			this.svValues.InitDeposit = System.Convert.ToDouble(CusVal.ConvertStringToDecimal(txtPV.Text.Trim(), 2));
 			this.svValues.PeriDeposit = System.Convert.ToDouble(CusVal.ConvertStringToDecimal(txtPeriDeposit.Text.Trim(), 2));
-			this.svValues.PeriDepositFreq = CusVal.ConvertStringToIntiger(ddlbDepositFreq.SelectedValue.ToString());
+			this.svValues.PeriDepositFreq = CusVal.ConvertStringToInteger(ddlbDepositFreq.SelectedValue.ToString());
 			this.svValues.IntRate = System.Convert.ToDouble(CusVal.ConvertStringToDecimal(this.txtIntRate.Text.Trim(), 4));
-			this.svValues.IntRateCompFreq = CusVal.ConvertStringToIntiger(ddlbCompFreq.SelectedValue.ToString());
+			this.svValues.IntRateCompFreq = CusVal.ConvertStringToInteger(ddlbCompFreq.SelectedValue.ToString());
 			
 			try{
-				this.svValues.Term = CusVal.ConvertStringToIntiger(ddlbTermValue.Text.Trim());
+				this.svValues.Term = CusVal.ConvertStringToInteger(ddlbTermValue.Text.Trim());
 			}
 			catch
 			{
@@ -215,7 +215,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 				this.Menu = this.mnuSavings;
 				return;
 			}
-			this.svValues.TermFreq = CusVal.ConvertStringToIntiger(ddlbTerm.SelectedValue.ToString());
+			this.svValues.TermFreq = CusVal.ConvertStringToInteger(ddlbTerm.SelectedValue.ToString());
 			this.svValues.FV = System.Convert.ToDouble(CusVal.ConvertStringToDecimal(txtFV.Text.Trim(), 2));
 			this.svValues.TaxRate = System.Convert.ToDouble(nddlbTaxRate.DecimalValue);
 			try
