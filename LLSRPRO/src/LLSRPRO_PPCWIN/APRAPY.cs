@@ -199,7 +199,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 
 		private void TextBox_LostFocus(object sender, System.EventArgs e)
 		{
-			CusVal. TextBox_LostFocus(sender, e);
+			CusVal.TextBox_LostFocus(sender, e);
 		}
 
 		private void rb_CheckedChanged(object sender, System.EventArgs e)

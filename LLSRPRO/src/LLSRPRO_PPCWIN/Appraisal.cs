@@ -392,7 +392,6 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
             decimal comdecimal;
             Double mkt;
             mkt = SavingCalc.CalculateInvestmentFutureValue(inprice, inrate, iny);
-            mkt = Convert.ToDouble(mkt);
             ntxtValueMkt.Text = mkt.ToString("c" + ntxtValueMkt.DecimalPlaces);
             mkt = ntxtValueMkt.DoubleValue;
             

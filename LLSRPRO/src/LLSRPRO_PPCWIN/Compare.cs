@@ -392,16 +392,14 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 
 			this.lvFileList.Items.Clear();
 
-			ArrayList al = new ArrayList();
-			al = FileDirIO.GetFileList(fileDir);
+			ArrayList al = FileDirIO.GetFileList(fileDir);
 
 			if(al.Count > 0)
 			{
 				for(int i = 0; i < al.Count; i++)
 				{
 					string strFile = al[i].ToString();
-					int size = strFile.Length;
-					strFile = strFile.Substring(3, size - 3);
+					strFile = strFile.Substring(3);
 					ListViewItem lvi = new ListViewItem(strFile);
 					this.lvFileList.Items.Add(lvi);
 				}
@@ -438,7 +436,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 
 			try
 			{
-				ArrayList al = new ArrayList();
+				ArrayList al;
 				int j = 0;
 				foreach(ListViewItem lvi in this.lvFileList.Items)
 				{

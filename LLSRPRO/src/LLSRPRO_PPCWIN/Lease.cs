@@ -341,7 +341,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Error");
+                MessageBox.Show(ex.Message, "Error");
             }
             finally
             {
@@ -357,7 +357,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Error");
+                MessageBox.Show(ex.Message, "Error");
                 this.Menu = mnuLease;
                 return;
             }
@@ -371,7 +371,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Error");
+                MessageBox.Show(ex.Message, "Error");
                 this.Menu = mnuLease;
                 return;
             } 
@@ -403,7 +403,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
                 FileDirIO.CreateDir(SaveDir);
             }
 
-            string saveFName = SaveDir + "\\XYZ" + txtFileName.Text.Trim(); ;
+            string saveFName = SaveDir + "\\XYZ" + txtFileName.Text.Trim();
 
             //get the labels in array
             string s1;
@@ -411,7 +411,6 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
             for (int i = 0; i < arrSum.Count; i++)
             {
                 s1 = arrSum[i].ToString();
-                int len = s1.Length;
                 s1 = s1.Substring(14);
                 arrSummary.Add(s1);
             }
@@ -510,7 +509,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
                 }
             }
 
-            FileDirIO.SetAppSettingDoc(appSetting.InnerXml.ToString());
+            FileDirIO.SetAppSettingDoc(appSetting.InnerXml);
         }
         #endregion
 

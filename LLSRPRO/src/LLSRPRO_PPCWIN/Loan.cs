@@ -920,7 +920,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 			else if (this.ddlbPmtFreq.Text.ToUpper() == "ACLTD WEEKLY")
 				loanAmount = LoanCalc.CalculateLoanAmount(lnValues.Payment * 4, monthlyRate, numOfPayments);
 			else
-                loanAmount = LoanCalc.CalculateLoanAmount(lnValues.Payment, monthlyRate, (int)numOfPayments);
+                loanAmount = LoanCalc.CalculateLoanAmount(lnValues.Payment, monthlyRate, numOfPayments);
 
 			loanAmount = Decimal.Round(loanAmount, 2);
 			lnValues.Principal = Convert.ToDouble(loanAmount);
@@ -1032,7 +1032,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 			}
 			catch (Exception expn)
 			{
-				MessageBox.Show(expn.Message.ToString(), "Summary / Amortization Failed.");
+				MessageBox.Show(expn.Message, "Summary / Amortization Failed.");
 				this.Menu = mnuLoan;
 			}
 		}
@@ -1050,15 +1050,15 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 
 			if (lnValues.PaymentFreq == 12)
 			{
-				if (this.ddlbPmtFreq.Text.ToString().ToUpper() == "ACLTD BIWEEKLY" ||
-					this.ddlbPmtFreq.Text.ToString().ToUpper() == "ACLTD WEEKLY")
+				if (this.ddlbPmtFreq.Text.ToUpper() == "ACLTD BIWEEKLY" ||
+					this.ddlbPmtFreq.Text.ToUpper() == "ACLTD WEEKLY")
 				{                           
-					if (this.ddlbPmtFreq.Text.ToString().ToUpper() == "ACLTD WEEKLY")
+					if (this.ddlbPmtFreq.Text.ToUpper() == "ACLTD WEEKLY")
 					{
 						lnAmortValues.PmtFreq = 52;
 						lnAmortValues.IntRate = Convert.ToDecimal((lnValues.IntRate / 360) * 7);
 					}
-					if (this.ddlbPmtFreq.Text.ToString().ToUpper() == "ACLTD BIWEEKLY")
+					if (this.ddlbPmtFreq.Text.ToUpper() == "ACLTD BIWEEKLY")
 					{
 						lnAmortValues.PmtFreq = 26;
 						lnAmortValues.IntRate = Convert.ToDecimal((lnValues.IntRate / 360) * 14);
@@ -1264,7 +1264,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 			}
 			catch(Exception expn)
 			{
-				MessageBox.Show(expn.Message.ToString(), "Error");
+				MessageBox.Show(expn.Message, "Error");
 			}
 			finally
 			{
@@ -1280,7 +1280,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 			}
 			catch(Exception expn)
 			{
-				MessageBox.Show(expn.Message.ToString(), "Error");
+				MessageBox.Show(expn.Message, "Error");
 				this.Menu = mnuLoan;
 			}
 		}
@@ -1293,7 +1293,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 			}
 			catch(Exception expn)
 			{
-				MessageBox.Show(expn.Message.ToString(), "Error");
+				MessageBox.Show(expn.Message, "Error");
 				this.Menu = mnuLoan;
 			}
 		}
@@ -1549,7 +1549,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
                         break;
                 }
             }
-            FileDirIO.SetAppSettingDoc(xDoc.InnerXml.ToString());
+            FileDirIO.SetAppSettingDoc(xDoc.InnerXml);
         }
 		#endregion
 		#region My Private Event Handlers

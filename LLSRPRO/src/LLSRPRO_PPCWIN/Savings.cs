@@ -1035,7 +1035,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 			}
 			catch(Exception ex)
 			{
-				MessageBox.Show(ex.Message.ToString(), "Error");
+				MessageBox.Show(ex.Message, "Error");
 				this.Menu = this.mnuSavings;
 			}
 		}
@@ -1049,7 +1049,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 			}
 			catch(Exception ex)
 			{
-				MessageBox.Show(ex.Message.ToString(), "Error");
+				MessageBox.Show(ex.Message, "Error");
 				this.Menu = this.mnuSavings;
 			}
 		}
@@ -1081,7 +1081,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 			}
 			catch(Exception ex)
 			{
-				MessageBox.Show(ex.Message.ToString(), "Error");
+				MessageBox.Show(ex.Message, "Error");
 			}
 			finally
 			{
@@ -1128,8 +1128,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 			XmlDocument oXMLDoc = new XmlDocument();
 			oXMLDoc.LoadXml(FileDirIO.GetAppSettingDoc());
 			XmlNode svSetting = oXMLDoc.SelectSingleNode("APP/SV");
-			XmlNodeList objXNLPN = svSetting.ChildNodes;
-			foreach(XmlNode nd in objXNLPN)
+			foreach(XmlNode nd in svSetting.ChildNodes)
 			{
 				switch(nd.Name)
 				{
@@ -1186,8 +1185,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 			XmlDocument oXMLDoc = new XmlDocument();
 			oXMLDoc.LoadXml(FileDirIO.GetAppSettingDoc());
 			XmlNode svSetting = oXMLDoc.SelectSingleNode("APP/SV");
-			XmlNodeList objXNLPN = svSetting.ChildNodes;
-			foreach(XmlNode nd in objXNLPN)
+			foreach(XmlNode nd in svSetting.ChildNodes)
 			{
 				switch(nd.Name)
 				{
@@ -1243,7 +1241,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 						break;
 				}
 			}
-			FileDirIO.SetAppSettingDoc(oXMLDoc.InnerXml.ToString());
+			FileDirIO.SetAppSettingDoc(oXMLDoc.InnerXml);
 		}
 	}
 }
