@@ -535,7 +535,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 			}
 			else
 			{
-				sLine = string.Format("Tax Rate      = {0:n2} %", "0");
+				sLine = string.Format("Tax Rate      = {0:n2} %", 0);
 			}
 			this.arrSum.Add(sLine);
 			sLine = " ===========  = ======";
@@ -1096,6 +1096,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 			ofrmCompare.rbSaving.Checked = true;
 			Cursor.Current = Cursors.Default;
 			ofrmCompare.ShowDialog();
+			ofrmCompare.Dispose();
 		}
 		private void PrepareComboBoxDataSource()
 		{
