@@ -386,6 +386,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
             comp.ShowDialog();
+            comp.Dispose();
         }
 
         #region ------------ Local Procedures ----------

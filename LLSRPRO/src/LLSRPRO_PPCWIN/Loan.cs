@@ -1310,6 +1310,7 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 			comp.rbLoan.Checked = true;
 			Cursor.Current = Cursors.Default;
 			comp.ShowDialog();
+			comp.Dispose();
 		}
 		#endregion
 		#region Miscellaneous Functions
