@@ -189,6 +189,8 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
 			mnuAPRAPY.Dispose();
 
 			panel1.Dispose();
+			while (this.Controls.Count > 0)
+				this.Controls[0].Dispose();
 			this.Controls.Clear();
 		}
 

@@ -348,6 +348,8 @@ namespace DrasaVan.Mobile.LLSRPRO_PPCWIN
         {
             this.mnuAppraisal.Dispose();
             this.pnlAppraisal.Dispose();
+            while (this.Controls.Count > 0)
+                this.Controls[0].Dispose();
             this.Controls.Clear();
   		}
 
